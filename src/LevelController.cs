@@ -1130,6 +1130,7 @@ public void SuperAbility()
     /// </summary>
     private IEnumerator Upgrade(GameObject Turret, int TurretLevel, GameObject TowerHex, int TurretType) 
     {
+        Turret.GetComponent<Turret>().UpgradeInProgress = true;
         UpgradeButton.GetComponent<UpgradeManager>().UpgradeDisableCheck(Turret);
         Turret.GetComponentInChildren<TurretRange>().DisableRange();
         yield return new WaitForSeconds(UpgradeTimer[TurretType] * UpgradeTimerMultiplier[ TurretLevel-1] );
@@ -1138,8 +1139,11 @@ public void SuperAbility()
         // destroyed object skips the dot update in that case.
         if (Turret != null)
         {
+            Turret.GetComponent<Turret>().UpgradeInProgress = false;
             TurretHexUpgrade(TurretLevel + 1, TowerHex);
             if (Turret == TurretRange) { Turret.GetComponentInChildren<TowerSelection>().EnableSelect(); }
+            UpgradeButton.GetComponent<UpgradeManager>().UpgradeTimeCheck(Turret);
+            RangeButton.GetComponent<RangeManager>().RangeCheck(Turret);
         }
 
         // The menu is refreshed only if the upgraded turret is still the selected one when the
@@ -1195,7 +1199,7 @@ public void SuperAbility()
 		if (TurretTemp.name.Contains("AbsoluteKelvin"))
 		{
 			int TurretLevel = (TurretTemp.GetComponent<AbsoluteKelvinScript>().UpgradeLevel);
-            if (UpgradeFundsCheck((TurretLevel + 1), 4))
+            if (UpgradeFundsCheck((TurretLevel + 1), 3))
             {
               TurretTemp.GetComponent<AbsoluteKelvinScript>().UpgradeTurret(UpgradeTimer[3]);
                 StartCoroutine(PurchaseMenu.GetComponent<CountDownUpgrade>().CountdownTimer(3,UpgradeTimer[3] , TurretLevel + 1));
@@ -1206,7 +1210,7 @@ public void SuperAbility()
         if (TurretTemp.name.Contains("ElectromagneticGenerator"))
         {
 			int TurretLevel = (TurretTemp.GetComponent<ElectroScript>().UpgradeLevel);
-            if (UpgradeFundsCheck((TurretLevel + 1), 3))
+            if (UpgradeFundsCheck((TurretLevel + 1), 4))
             {
               TurretTemp.GetComponent<ElectroScript>().UpgradeTurret(UpgradeTimer[4]);
                 StartCoroutine(PurchaseMenu.GetComponent<CountDownUpgrade>().CountdownTimer(4,UpgradeTimer[4] , TurretLevel + 1));

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ScoreController;
+using static ScoreController;
 
 /// <summary>
 /// Fills the score screen from ScoreControl's static state. Nothing here runs on its own, so the

@@ -110,7 +110,7 @@ public class UpgradeManager : MonoBehaviour {
 	/// type.
 	/// </summary>
 	public void UpgradeCostDisplay(GameObject TurretIn){
-		// The index order here is RailGun 0, Laser 1, AntiMatter 2, Electro 3, Kelvin 4, Quantum
+		// The index order here is RailGun 0, Laser 1, AntiMatter 2, Kelvin 3, Electro 4, Quantum
 		// 5, and the cost arrays must follow it. An unmatched tag falls back to index 0.
 		int turretType = 0; 
 		CostText.enabled = true;
@@ -122,9 +122,9 @@ public class UpgradeManager : MonoBehaviour {
 		} else if (TurretIn.tag.Contains ("TurretAntiMatter")) {
 			turretType = 2;
 		} else if (TurretIn.tag.Contains ("TurretElectro")) {
-			turretType = 3;
-		} else if (TurretIn.tag.Contains ("TurretKelvin")) {
 			turretType = 4;
+		} else if (TurretIn.tag.Contains ("TurretKelvin")) {
+			turretType = 3;
 		} else if (TurretIn.tag.Contains ("TurretQuantum")) {
 			turretType = 5;
 		}
