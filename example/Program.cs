@@ -64,7 +64,7 @@ public static class Player
 	public static bool Press(string button)
 	{
 		GameObject found = GameObject.Find(button);
-		bool clicked = found != null && found.GetComponent<Button>().Click();
+		bool clicked = found != null && found.GetComponent<Button>() != null && found.GetComponent<Button>().Click();
 		Host.Step(0.02f);
 		return clicked;
 	}

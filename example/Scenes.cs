@@ -87,9 +87,9 @@ public static class Scenes
 		}
 		Button("Play", ui.LevelConfirm.gameObject, ui.LoadStage);
 		Button("Close Confirm", ui.LevelConfirm.gameObject, ui.CloseDisplayConfirm);
-		Button("Credits", ui.MainMenu.gameObject, ui.DisplayCredits);
+		Button("Show Credits", ui.MainMenu.gameObject, ui.DisplayCredits);
 		Button("Close Credits", ui.Credits.gameObject, ui.DisplayCredits);
-		Button("Achievements", ui.MainMenu.gameObject, ui.DisplayAchievements);
+		Button("Show Achievements", ui.MainMenu.gameObject, ui.DisplayAchievements);
 		Button("Close Achievements", ui.Achievements.gameObject, ui.DisplayAchievements);
 		Button("Facebook", ui.contentPanel.gameObject, ui.VisitFacebook);
 		Button("Quit", ui.MainMenu.gameObject, ui.QuitGame);

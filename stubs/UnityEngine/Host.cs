@@ -46,7 +46,7 @@ namespace UnityEngine
 		// Ends every object and clears the clock, input and settings: a fresh start.
 		public static void Reset()
 		{
-			foreach (GameObject go in objects)
+			foreach (GameObject go in objects.ToArray())
 				MarkDestroyed(go);
 			objects.Clear();
 			pending.Clear();
