@@ -77,6 +77,8 @@ public class AbsoluteKelvinScript : Turret {
 	/// </summary>
 	public void SellSpeedRestore()
 	{
+		// The turret goes at the end of the frame; its range stops slowing atoms now.
+		GetComponent<SphereCollider>().enabled = false;
 		foreach(GameObject Enemy in GameObject.FindGameObjectsWithTag("Atom"))
 		{
 			if(Enemy.GetComponent<Atom>().KelvinTurrets.Contains(gameObject))

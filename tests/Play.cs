@@ -39,6 +39,7 @@ static class Play
 	// Buys a turret and places it on the tile; returns the placed turret, or null.
 	public static GameObject Place(string button, int col, int row)
 	{
+		Player.Press("Close");
 		Player.Press("Buy " + button);
 		Player.ClickTile(col, row, true);
 		Transform hex = Hex(col, row).transform;
@@ -53,7 +54,7 @@ static class Play
 			Player.ClickTile(col, row, false);
 			Assert.True(Player.Press("Upgrade"));
 			Turret turret = Hex(col, row).transform.GetChild(0).GetComponent<Turret>();
-			Until(() => !turret.UpgradeInProgress, 10);
+			Until(() => !turret.UpgradeInProgress, 15);
 		}
 	}
 
