@@ -349,8 +349,6 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
 		// Moves along the object's own axes, as Unity's Translate does by default.
 		public void Translate(Vector3 translation)
 		{
