@@ -28,9 +28,10 @@ public static class Program
 		Player.ClickTile(3, 1, true);
 		Console.WriteLine("placed a RailGun on (3,1)");
 		Player.ClickTile(3, 1, false);
-		int money = GameObject.FindGameObjectWithTag("GameController").GetComponent<LevelController>().Money;
+		LevelController level = GameObject.FindGameObjectWithTag("GameController").GetComponent<LevelController>();
+		int money = level.Money;
 		Player.Press("Upgrade");
-		Console.WriteLine("upgraded the RailGun to level 2 for $" + (money - GameObject.FindGameObjectWithTag("GameController").GetComponent<LevelController>().Money));
+		Console.WriteLine("upgraded the RailGun to level 2 for $" + (money - level.Money));
 		string hud = "";
 		for (int frame = 0; frame < 15000 && GameObject.Find("GameWin") == null && GameObject.Find("GameLose") == null; frame++)
 		{

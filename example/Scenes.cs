@@ -44,6 +44,12 @@ public static class Scenes
 		return stage <= 11 ? 1 : stage <= 23 ? 2 : 3;
 	}
 
+	// A stage's full lives count, as ScoreController.SetAchievements counts a perfect stage.
+	static int FullLives(int stage)
+	{
+		return stage == 1 ? 10 : stage == 21 || stage == 30 ? 1 : stage == 31 ? 5 : 15;
+	}
+
 	static void Menu()
 	{
 		new GameObject("ScoreController").AddComponent<ScoreController>().tag = "ScoreController";
@@ -60,11 +66,7 @@ public static class Scenes
 		ui.LoadLevel = loader.gameObject;
 		ScoreRating rating = UI("ScoreRating", menu, typeof(ScoreRating)).GetComponent<ScoreRating>();
 		for (int stage = 1; stage <= 37; stage++)
-		{
-			// Each stage's full lives count.
-			int full = stage == 1 ? 10 : stage == 21 || stage == 30 ? 1 : stage == 31 ? 5 : 15;
-			typeof(ScoreRating).GetField("Level_" + stage).SetValue(rating, full);
-		}
+			typeof(ScoreRating).GetField("Level_" + stage).SetValue(rating, FullLives(stage));
 		Fill(rating);
 		ui.ScoreRating = rating.gameObject;
 		Fill(ui);
@@ -141,7 +143,7 @@ public static class Scenes
 		level.CurrentLevel = stage;
 		level.Grid = grid;
 		level.Money = 300;
-		level.Lives = stage == 1 ? 10 : stage == 21 || stage == 30 ? 1 : stage == 31 ? 5 : 15;
+		level.Lives = FullLives(stage);
 		level.Multiplier = 1;
 		level.Wave = waves.AlphaCount.Length;
 		level.TurretCost = (int[])TurretCost.Clone();
