@@ -151,7 +151,12 @@ public static class Scenes
 		level.UpgradeToLevelThree = new int[6];
 		level.UpgradeToLevelFour = new int[6];
 		level.UpgradeToMax = new int[6];
-		level.RailGunActive = level.LaserActive = level.AntiMatterActive = level.KelvinActive = level.ElectroActive = level.QuantumActive = true;
+		// The tutorials unlock the turrets one by one; stages 5 to 37 have all six.
+		level.RailGunActive = true;
+		level.LaserActive = stage >= 2;
+		level.AntiMatterActive = stage >= 3;
+		level.ElectroActive = stage >= 4;
+		level.KelvinActive = level.QuantumActive = stage >= 5;
 		level.PlacementMask = 1 << Placement;
 		level.WallMask = 1 << Wall;
 		level.StartFinish = 1 << StartFinish;
@@ -202,6 +207,7 @@ public static class Scenes
 		// PrimaryUI reads its first six buttons as the turret buttons, in this order.
 		level.PrimaryUI = new GameObject("PrimaryUI", typeof(RectTransform));
 		level.PrimaryUI.AddComponent<CountDown>();
+		level.PrimaryUI.AddComponent<PrimaryUI>();
 		level.PurchaseMenu = UI("PurchaseMenu", level.PrimaryUI).gameObject;
 		foreach (string turret in new[] { "RailGun", "PlasmaLaser", "AntiMatter", "Electromagnetic", "KelvinGun", "QuantumComputer" })
 			Button("Buy " + turret, level.PurchaseMenu, () => level.PurchaseTurret(turret));

@@ -102,6 +102,7 @@ public class PauseNavigation : MonoBehaviour {
 		GameWin.SetActive (false);
 		GameLose.SetActive (false);
 		Time.timeScale = 1f;
+		AudioListener.pause = false;
 		LoadingImage.SetActive (true);
 		// The score controller is told which stage to return to before scene 1 is loaded.
 		ScoreHolder.GetComponent<ScoreController>().ReturnMenu(StageIN);

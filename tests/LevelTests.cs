@@ -105,6 +105,19 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void TheFirstTutorialOffersTheRailGunAlone()
+	{
+		Play.Start(40);
+		foreach (string turret in new[] { "PlasmaLaser", "AntiMatter", "Electromagnetic", "KelvinGun", "QuantumComputer" })
+		{
+			Assert.False(Play.Find<Button>("Buy " + turret).interactable);
+			Assert.Null(Play.Place(turret, 3, 1));
+		}
+		Assert.Equal(300, Play.Level.Money);
+		Assert.NotNull(Play.Place("RailGun", 3, 1));
+	}
+
+	[Fact]
 	public void BuyingWithTooLittleMoneyPlacesNothing()
 	{
 		Play.Start(7);
@@ -190,6 +203,7 @@ public class LevelTests
 		Player.Press("Pause");
 		Player.Press("Main Menu");
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.False(AudioListener.pause);
 		Host.Step(0.02f);
 		Assert.False(Play.Find<Animator>("EasyLevels").GetBool("isHidden"));
 		Assert.Empty(Host.Errors);

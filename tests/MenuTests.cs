@@ -130,6 +130,7 @@ public class MenuTests
 		Assert.Contains("stage 5 stars: PerfectStage", text);
 		// Back in the menu: the easy list is open, with the saved stars and score.
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.False(AudioListener.pause);
 		Assert.False(Play.Find<Animator>("EasyLevels").GetBool("isHidden"));
 		Assert.Equal("CompleteStageSprite", Play.Find<ScoreRating>("ScoreRating").CompleteStage.sprite.name);
 		Assert.Equal(ScoreController.ScoreControl.Level_5.ToString(), Play.Text("Level_5"));
