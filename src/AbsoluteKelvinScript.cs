@@ -22,6 +22,8 @@ public class AbsoluteKelvinScript : Turret {
 				if(Slowed.gameObject.activeSelf && Slowed.SuperSlowStatus)
 				{
 					Slowed.SuperSpeedRestore();
+					// Gives back the slow of the Kelvin turrets whose range the atom is still in.
+					Slowed.ResetSpeed(null);
 				}
 			}
 			SuperSlowedAtoms.Clear();

@@ -395,6 +395,8 @@ public class Atom : MonoBehaviour {
 	/// Gives the same score, multiplier and money as Death, but plays the black-hole sound.
 	/// </summary>
 	public void BlackHoleDeath(){
+		if (isDead)
+			return;
 		isDead = true;
 		EnemyCounter.EnemyCount -= 1;
 		LevelCon.UpdateScore(scoreValue);

@@ -156,17 +156,36 @@ public class TurretTests
 	}
 
 	[Fact]
+	public void AnAtomTheBlackHoleTakesCountsOnceWhenAFrameHoldsTwoPhysicsSteps()
+	{
+		Play.Start(7, Late);
+		AntiMatterTurretScript generator = Level5<AntiMatterTurretScript>("AntiMatter", 3, 1);
+		generator.SuperActiveTime = 0.2f;
+		Atom atom = Play.FirstAtom(30);
+		atom.startingHealth = atom.currentHealth = 10000;
+		Assert.True(Player.Press("Super AntiMatter"));
+		// The hole closes before the atom reaches it, and the atom dies on the next physics step.
+		Host.Run(0.4f, 0.04f);
+		Assert.False(atom.gameObject.activeSelf);
+		Assert.Equal(10, Play.Level.Score);
+		Assert.Equal(0, Play.Level.GetComponent<WaveController>().EnemyCount);
+	}
+
+	[Fact]
 	public void TheKelvinSuperSlowsEveryAtomInItsRangeUntilItEnds()
 	{
 		Play.Start(7, Late);
 		AbsoluteKelvinScript kelvin = Level5<AbsoluteKelvinScript>("KelvinGun", 3, 1);
 		Atom atom = Play.FirstAtom(30);
+		Play.Until(() => atom.SlowStatus, 10);
 		Assert.True(Player.Press("Super Kelvin"));
 		Host.Run(0.1f);
 		Assert.True(atom.SuperSlowStatus);
-		Assert.Equal(atom.OriginalSpeed / 4, atom.Speed, 3);
+		Assert.Equal(atom.OriginalSpeed / 2.25f / 4, atom.Speed, 3);
 		EndsByItself(kelvin);
 		Assert.False(atom.SuperSlowStatus);
+		// Still in range, the atom has the turret's own slow back.
+		Assert.Equal(atom.OriginalSpeed / 2.25f, atom.Speed, 3);
 	}
 
 	[Fact]
