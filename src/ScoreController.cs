@@ -780,8 +780,12 @@ public class ScoreController : MonoBehaviour
             Table.Level_37_Lives = this.Level_37_Lives;
         }
 
-        // Runs after the level fields are filled but still checks this object's loaded lives. The
-        // lives passed in count only toward the single stage perfect.
+        // This object's lives take this run's lives too, so the difficulty checks below count
+        // this stage. The lives passed in count toward the single stage perfect.
+        if (CurrentLevel >= 1 && CurrentLevel <= 37)
+        {
+            typeof(ScoreController).GetField("Level_" + CurrentLevel + "_Lives").SetValue(this, LivesLeft);
+        }
         SetAchievements(LivesLeft, CurrentLevel);//Calls method to determine if player has earned any achievements
         SetTurretAchievements();//Calls method to determ,ine if player has earned any turret achievements
 

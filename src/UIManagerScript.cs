@@ -135,13 +135,13 @@ public class UIManagerScript : MonoBehaviour
 		// stage 1 until a stage is picked.
 		DifficultySave = 1;
 		StageSave = 1;
+		// The saved ratings are shown on every opening, before any list appears.
+		//Set Scores
+		this.ScoreRating.GetComponent<ScoreRating>().SetRating();
 		// Coming back from a stage reopens the list named by StageCode (1 easy, 2 medium, 3 hard)
-		// instead of the main menu. StageCode is read before ResetMenu runs, and the rating is set
-		// before the list appears.
+		// instead of the main menu. StageCode is read before ResetMenu runs.
 		if (SoundStore.GetComponent<ScoreController>().Returning)
 		{
-			//Set Scores
-			this.ScoreRating.GetComponent<ScoreRating>().SetRating();
 			DisplayLevelSelect (SoundStore.GetComponent<ScoreController>().StageCode);
 			SoundStore.GetComponent<ScoreController>().ResetMenu();
 		}

@@ -153,6 +153,20 @@ public class MenuTests
 		Assert.True(ScoreController.ScoreControl.AchievementRailgun);
 		Assert.True(ScoreController.ScoreControl.CompleteStage);
 		Assert.False(ScoreController.ScoreControl.AchievementLaser);
+		ScoreRating rating = Play.Find<ScoreRating>("ScoreRating");
+		Assert.Equal("CompletedStage", rating.Level_5_Stars.sprite.name);
+		Assert.Equal("CompleteStageSprite", rating.CompleteStage.sprite.name);
+	}
+
+	[Fact]
+	public void TheSaveThatClearsTheLastEasyStageEarnsCompleteEasy()
+	{
+		Play.Start(7);
+		for (int stage = 1; stage <= 11; stage++)
+			ScoreController.ScoreControl.SaveScore(stage, 100, 1);
+		Assert.True(ScoreController.ScoreControl.CheckEasyComplete());
+		ScoreController.ScoreControl.LoadScore();
+		Assert.True(ScoreController.ScoreControl.CompleteEasy);
 	}
 
 	[Fact]
