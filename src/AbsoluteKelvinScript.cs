@@ -22,8 +22,6 @@ public class AbsoluteKelvinScript : Turret {
 				if(Slowed.gameObject.activeSelf && Slowed.SuperSlowStatus)
 				{
 					Slowed.SuperSpeedRestore();
-					// Gives back the slow of the Kelvin turrets whose range the atom is still in.
-					Slowed.ResetSpeed(null);
 				}
 			}
 			SuperSlowedAtoms.Clear();

@@ -382,13 +382,12 @@ public class Atom : MonoBehaviour {
 		SuperSlowStatus = true;
 	}
 	
+	/// <summary>
+	/// Gives back the slow of the Kelvin turrets whose range the atom is still in.
+	/// </summary>
 	public void SuperSpeedRestore(){
-		SpeedReductionValue = 1;
-		Speed = OriginalSpeed;
-		if(SpeedBoost){
-			Speed = Speed*2;
-		}
 		SuperSlowStatus = false;
+		ResetSpeed(null);
 	}
 
 	/// <summary>
