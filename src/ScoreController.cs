@@ -133,8 +133,8 @@ public class ScoreController : MonoBehaviour
             {
                 return typeof(ScoreTable);
             }
-            // The exception leaves LoadScore through Deserialize, so the fields of this object
-            // keep the values they had before the read.
+            // LoadScore stops the read on this exception, so the fields of this object keep the
+            // values they had before the read.
             throw new SerializationException("Unexpected type in save file: " + typeName);
         }
     }
@@ -1107,8 +1107,8 @@ public class ScoreController : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies the save file into this object. If the file is missing or empty, every field keeps
-    /// its current value.
+    /// Copies the save file into this object. If the file is missing, empty or unreadable, every
+    /// field keeps its current value.
     /// </summary>
     public void LoadScore() //Loads Save File
     {
@@ -1127,10 +1127,22 @@ public class ScoreController : MonoBehaviour
             }
             else
             {
-                // Throws if the file holds anything but a ScoreTable or is cut short. The fields
-                // below are then left unchanged.
-                ScoreTable Table = (ScoreTable)bf.Deserialize(file);//Puts data back into Table
-                file.Close();
+                // A file that holds anything but a ScoreTable or is cut short is closed unread, as an
+                // empty one is. The fields below are then left unchanged, and SaveScore can write
+                // the file anew.
+                ScoreTable Table;
+                try
+                {
+                    Table = (ScoreTable)bf.Deserialize(file);//Puts data back into Table
+                }
+                catch (SerializationException)
+                {
+                    return;
+                }
+                finally
+                {
+                    file.Close();
+                }
 
                 //Sets Levels from Table to save scores for various Levels
                 this.Level_1 = Table.Level_1;

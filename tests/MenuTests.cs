@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
@@ -169,16 +168,29 @@ public class MenuTests
 		Assert.True(ScoreController.ScoreControl.CompleteEasy);
 	}
 
-	[Fact]
-	public void ASaveFileOfAnotherTypeIsRefusedAndChangesNothing()
+	// A file of another type, or one cut short as by a kill during a write, is read as nothing,
+	// and the next save writes the file anew.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AnUnreadableSaveFileChangesNothingAndTheNextSaveRewritesIt(bool cutShort)
 	{
 		Play.Start(7);
 		ScoreController.ScoreControl.SaveScore(5, 1200, 12);
 		string file = Play.SaveFile;
-		using (FileStream stream = File.Create(file))
-			new BinaryFormatter().Serialize(stream, new System.Collections.Generic.List<int> { 1 });
+		if (cutShort)
+			File.WriteAllBytes(file, File.ReadAllBytes(file).Take(100).ToArray());
+		else
+			using (FileStream stream = File.Create(file))
+				new BinaryFormatter().Serialize(stream, new System.Collections.Generic.List<int> { 1 });
 		ScoreController.ScoreControl.Level_5 = 7;
-		Assert.Throws<SerializationException>(() => ScoreController.ScoreControl.LoadScore());
+		ScoreController.ScoreControl.LoadScore();
+		Assert.Equal(7, ScoreController.ScoreControl.Level_5);
+		ScoreController.ScoreControl.SaveScore(6, 900, 10);
+		Assert.False(ScoreController.ScoreControl.Saving);
+		ScoreController.ScoreControl.Level_6 = 0;
+		ScoreController.ScoreControl.LoadScore();
+		Assert.Equal(900, ScoreController.ScoreControl.Level_6);
 		Assert.Equal(7, ScoreController.ScoreControl.Level_5);
 	}
 
