@@ -459,6 +459,7 @@ public class Atom : MonoBehaviour {
 	/// Lives equals 0 exactly.
 	/// </summary>
 	public void TargetReached(){
+		isDead = true;
 		EnemyCounter.EnemyCount -= 1;
 		LevelCon.UpdateLives(-1);
 

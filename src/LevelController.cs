@@ -1345,6 +1345,8 @@ public void SuperAbility()
         // The preview is removed before the real turret is created, so the raycast below can't hit
         // the preview.
         Destroy(HoveringTurret);
+        // A new turret changes the paths, so the tile the preview last found clear is checked again.
+        HexClear = null;
 
         if (LastPurchasedTurret) { LastPurchasedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
 		

@@ -160,12 +160,11 @@ public class PathFinder : MonoBehaviour {
             Path Parent = FindHexParent(PathFinal[PathFinal.Count - 1]);
             while (Parent != null) {
                 PathFinal.Add(Parent);
-                Parent = PathClosed.Find(Hex => Hex.CurrentCol == Parent.ParentCol && Hex.CurrentRow == Parent.ParentRow);
                 // The start node is its own parent, so reaching it ends the walk back.
                 if (Parent.ParentCol == Parent.CurrentCol && Parent.ParentRow == Parent.CurrentRow) {
-                    PathFinal.Add(Parent);
                     break;
                 }
+                Parent = PathClosed.Find(Hex => Hex.CurrentCol == Parent.ParentCol && Hex.CurrentRow == Parent.ParentRow);
             }
             // The list was built from goal back to start. Reversing it puts the start at index 0.
             PathFinal.Reverse();
@@ -277,6 +276,13 @@ public class PathFinder : MonoBehaviour {
         foreach (Path PathNode in PathOpen) {
             if (PathNode.CurrentRow == Row + RowOffset && PathNode.CurrentCol == Col + ColOffset) {
                 AddPath = false;
+                // A cheaper route to a hex already on the open list becomes its route.
+                if (CurrentCost < PathNode.TravelCost) {
+                    PathNode.TravelCost = CurrentCost;
+                    PathNode.TotalCost = CurrentCost + PathNode.DistFromFin;
+                    PathNode.ParentRow = Row;
+                    PathNode.ParentCol = Col;
+                }
             }
         }
         foreach (Path PathNode in PathClosed) {

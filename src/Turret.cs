@@ -154,10 +154,10 @@ public class Turret : MonoBehaviour {
 		UpgradeGraphic.SetActive(true);
 		while(Time.time <= DelayTime)
 		{
-			// Counts down by the poll interval, not by real elapsed time. Example: 6 s gives 11/12
-			// = 0.917 after the first tick, then 10/12, and so on.
-			UpgradeTime -= 0.5f;
+			// Counts down by the poll interval, not by real elapsed time. Example: 6 s gives 12/12
+			// on the first tick, then 11/12 = 0.917, 10/12, and so on.
 			float TimePercentage = UpgradeTime/OriginalUpgradeTime;
+			UpgradeTime -= 0.5f;
 			if(UpgradeStart && TimePercentage <= 1 && TimePercentage > 0.917f)
 			{
 				GetComponentInChildren<UpgradeDisplay>().InitialUpgrade();
