@@ -102,21 +102,21 @@ public class LevelController : MonoBehaviour {
 	public Camera LevelCamera;
 	
 	//Game Variables
-	public bool Ach1 = false;
-	public bool Ach2 = false;
-	public bool Ach3 = false;
-	public bool Ach4 = false;
-	public bool Ach5 = false;
-	public bool Ach6 = false;
-	public bool Ach7 = false;
-	public bool Ach8 = false;
-	public bool Ach9 = false;
-	public bool Ach10 = false;
-	public bool Ach11 = false;
-	public bool Ach12 = false;
-	public bool Ach13 = false;
-	public bool Ach14 = false;
-	public bool Ach15 = false;
+	public bool FirstCompleteStage = false;
+	public bool FirstCompleteStagePerfect = false;
+	public bool FirstCompleteEasy = false;
+	public bool FirstCompleteEasyPerfect = false;
+	public bool FirstCompleteMedium = false;
+	public bool FirstCompleteMediumPerfect = false;
+	public bool FirstCompleteHard = false;
+	public bool FirstCompleteHardPerfect = false;
+	public bool FirstAchievementRailgun = false;
+	public bool FirstAchievementLaser = false;
+	public bool FirstAchievementAntiMatter = false;
+	public bool FirstAchievementElectro = false;
+	public bool FirstAchievementKelvin = false;
+	public bool FirstAchievementQuantum = false;
+	public bool FirstAchievementAllSuper = false;
 	
 	
 	//TOUCH INPUTS
@@ -182,21 +182,21 @@ public class LevelController : MonoBehaviour {
 		GameFail = GameObject.FindGameObjectWithTag("GameController").GetComponentInChildren<WaveController>();
 		AchievementTracker = GameObject.FindGameObjectWithTag("ScoreController").GetComponent<ScoreController>();
 		
-		Ach1 = false;
-		Ach2 = false;
-		Ach3 = false;
-		Ach4 = false;
-		Ach5 = false;
-		Ach6 = false;
-		Ach7 = false;
-		Ach8 = false;
-		Ach9 = false;
-		Ach10 = false;
-		Ach11 = false;
-		Ach12 = false;
-		Ach13 = false;
-		Ach14 = false;
-		Ach15 = false;
+		FirstCompleteStage = false;
+		FirstCompleteStagePerfect = false;
+		FirstCompleteEasy = false;
+		FirstCompleteEasyPerfect = false;
+		FirstCompleteMedium = false;
+		FirstCompleteMediumPerfect = false;
+		FirstCompleteHard = false;
+		FirstCompleteHardPerfect = false;
+		FirstAchievementRailgun = false;
+		FirstAchievementLaser = false;
+		FirstAchievementAntiMatter = false;
+		FirstAchievementElectro = false;
+		FirstAchievementKelvin = false;
+		FirstAchievementQuantum = false;
+		FirstAchievementAllSuper = false;
 		
 		AchievementTracker.FirstCheckReset();
 		
@@ -1508,20 +1508,20 @@ public void SuperAbility()
         // Pulls the fifteen achievement flags from the score controller in its fixed order. The
         // stage and difficulty checks come first, then the first use of each turret type, then all
         // supers.
-        Ach1 = AchievementTracker.CheckCompleteStage();
-		Ach2 = AchievementTracker.CheckCompleteStagePerfect();
-		Ach3 = AchievementTracker.CheckEasyComplete();
-		Ach4 = AchievementTracker.CheckEasyCompletePerfect();
-		Ach5 = AchievementTracker.CheckMediumComplete();
-		Ach6 = AchievementTracker.CheckMediumCompletePerfect();
-		Ach7 = AchievementTracker.CheckHardComplete();
-		Ach8 = AchievementTracker.CheckHardCompletePerfect();
-		Ach9 = AchievementTracker.CheckFirstRailgun();
-		Ach10 = AchievementTracker.CheckFirstLaser();
-		Ach11 = AchievementTracker.CheckFirstAntiMatter();
-		Ach12 = AchievementTracker.CheckFirstElectro();
-		Ach13 = AchievementTracker.CheckFirstKelvin();
-		Ach14 = AchievementTracker.CheckFirstQuantum();
-		Ach15 = AchievementTracker.CheckFirstAllSuper();
+        FirstCompleteStage = AchievementTracker.CheckCompleteStage();
+		FirstCompleteStagePerfect = AchievementTracker.CheckCompleteStagePerfect();
+		FirstCompleteEasy = AchievementTracker.CheckEasyComplete();
+		FirstCompleteEasyPerfect = AchievementTracker.CheckEasyCompletePerfect();
+		FirstCompleteMedium = AchievementTracker.CheckMediumComplete();
+		FirstCompleteMediumPerfect = AchievementTracker.CheckMediumCompletePerfect();
+		FirstCompleteHard = AchievementTracker.CheckHardComplete();
+		FirstCompleteHardPerfect = AchievementTracker.CheckHardCompletePerfect();
+		FirstAchievementRailgun = AchievementTracker.CheckFirstRailgun();
+		FirstAchievementLaser = AchievementTracker.CheckFirstLaser();
+		FirstAchievementAntiMatter = AchievementTracker.CheckFirstAntiMatter();
+		FirstAchievementElectro = AchievementTracker.CheckFirstElectro();
+		FirstAchievementKelvin = AchievementTracker.CheckFirstKelvin();
+		FirstAchievementQuantum = AchievementTracker.CheckFirstQuantum();
+		FirstAchievementAllSuper = AchievementTracker.CheckFirstAllSuper();
     }
 }

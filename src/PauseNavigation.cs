@@ -15,7 +15,7 @@ public class PauseNavigation : MonoBehaviour {
 	public GameObject LoadingImage;
 	public Text FinalScoreUI;
 	public AudioClip[] SoundList;
-	LevelController Achievements;
+	LevelController Level;
 	GameObject Ach;
 	AudioSource[] allAudioSources;
 	GameObject ScoreHolder;
@@ -25,7 +25,7 @@ public class PauseNavigation : MonoBehaviour {
 		// Starting unpaused forces timeScale back to 1 and the menu visible even if the previous
 		// scene ended paused.
 		PauseDeactivate ();
-		Achievements = GameObject.FindGameObjectWithTag ("GameController").GetComponent<LevelController>();
+		Level = GameObject.FindGameObjectWithTag ("GameController").GetComponent<LevelController>();
 
 		AudioListener.pause = false;
 		ScoreHolder = GameObject.FindGameObjectWithTag("ScoreController");
@@ -51,13 +51,13 @@ public class PauseNavigation : MonoBehaviour {
 						GameWin.SetActive (true);
 						GameWin.GetComponent<Animator> ().Play ("GameOverWin");
 						FinalScoreUI.text = Score + string.Empty;
-						// LevelController must compute its Ach flags before they are passed on;
+						// LevelController must compute its First flags before they are passed on;
 						// swapping these two calls shows stale values.
-						Achievements.SetAchievements();
+						Level.SetAchievements();
 						Ach = GameObject.FindGameObjectWithTag ("Achievements");
-						Ach.GetComponent<Achievements> ().SetAchievements (Achievements.Ach1, Achievements.Ach2, Achievements.Ach3, Achievements.Ach4, Achievements.Ach5,
-						                                                    Achievements.Ach6, Achievements.Ach7, Achievements.Ach8, Achievements.Ach9, Achievements.Ach10,
-						                                                    Achievements.Ach11, Achievements.Ach12, Achievements.Ach13, Achievements.Ach14, Achievements.Ach15);
+						Ach.GetComponent<Achievements> ().SetAchievements (Level.FirstCompleteStage, Level.FirstCompleteStagePerfect, Level.FirstCompleteEasy, Level.FirstCompleteEasyPerfect, Level.FirstCompleteMedium,
+						                                                    Level.FirstCompleteMediumPerfect, Level.FirstCompleteHard, Level.FirstCompleteHardPerfect, Level.FirstAchievementRailgun, Level.FirstAchievementLaser,
+						                                                    Level.FirstAchievementAntiMatter, Level.FirstAchievementElectro, Level.FirstAchievementKelvin, Level.FirstAchievementQuantum, Level.FirstAchievementAllSuper);
 						Ach.GetComponent<Animator> ().Play ("IdleAchievement");
 						// Index 0 of SoundList is the win sound and index 1 the loss sound, so
 						// SoundList needs at least two clips.
@@ -68,11 +68,11 @@ public class PauseNavigation : MonoBehaviour {
 						GameLose.SetActive (true);
 						GameLose.GetComponent<Animator> ().Play ("GameOverLoss");
 
-						Achievements.SetAchievements();
+						Level.SetAchievements();
 						Ach = GameObject.FindGameObjectWithTag ("Achievements");
-						Ach.GetComponent<Achievements> ().SetAchievements (Achievements.Ach1, Achievements.Ach2, Achievements.Ach3, Achievements.Ach4, Achievements.Ach5,
-				                                                    Achievements.Ach6, Achievements.Ach7, Achievements.Ach8, Achievements.Ach9, Achievements.Ach10,
-				                                                    Achievements.Ach11, Achievements.Ach12, Achievements.Ach13, Achievements.Ach14, Achievements.Ach15);
+						Ach.GetComponent<Achievements> ().SetAchievements (Level.FirstCompleteStage, Level.FirstCompleteStagePerfect, Level.FirstCompleteEasy, Level.FirstCompleteEasyPerfect, Level.FirstCompleteMedium,
+				                                                    Level.FirstCompleteMediumPerfect, Level.FirstCompleteHard, Level.FirstCompleteHardPerfect, Level.FirstAchievementRailgun, Level.FirstAchievementLaser,
+				                                                    Level.FirstAchievementAntiMatter, Level.FirstAchievementElectro, Level.FirstAchievementKelvin, Level.FirstAchievementQuantum, Level.FirstAchievementAllSuper);
 						Ach.GetComponent<Animator> ().Play ("IdleAchievement");
 						StartCoroutine (AudioPlay (1));
 				}
