@@ -6,7 +6,7 @@ public class CameraAdjustment : MonoBehaviour{
     private void Start() {
         // This is computed once at Start, so later window resizes keep the old viewport.
         float targetaspect = Width / Height;
-        float windowaspect = (float)Screen.width / (float)Screen.height;
+        float windowaspect = (float)Screen.width / Screen.height;
         // Below 1 the window is narrower than the target, so bars go top and bottom. A 16:9 target
         // on a 4:3 window gives height 0.75 at y 0.125.
         float scaleheight = windowaspect / targetaspect;

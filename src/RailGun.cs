@@ -112,10 +112,8 @@ public class RailGun : Turret {
         Vector3 TVelocity)
     {
         var lead = TLocation - MuzzleLocation;
-        var targetVelocity = TVelocity;
-        var interceptTime = InterceptTime(ProjectileSpeed, lead, targetVelocity);
-        var intercept = TLocation + interceptTime * targetVelocity;
-        return intercept;
+        var interceptTime = InterceptTime(ProjectileSpeed, lead, TVelocity);
+        return TLocation + interceptTime * TVelocity;
     }
  
     /// <summary>
