@@ -71,7 +71,7 @@ public class LevelController : MonoBehaviour {
 	RaycastHit hit;
 	RaycastHit hitHover;
     GameObject Turret;
-	GameObject TurretRange;
+	GameObject SelectedTurret;
 	private GameObject TurretHex;
 	GameObject LastPurchasedTurret; 
 	GameObject HoveringTurret;
@@ -435,7 +435,7 @@ public class LevelController : MonoBehaviour {
             {
                 if (LastHitObject.tag == "Placement_Open")
                     {
-                        if (TurretRange) { TurretRange.GetComponentInChildren<TowerSelection>().DisableSelect(); }
+                        if (SelectedTurret) { SelectedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
                         if (LastPurchasedTurret) { LastPurchasedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
                     }
                     else if (LastHitObject.tag == "Placement_Taken" && LastHitObject.layer == 9)
@@ -444,18 +444,18 @@ public class LevelController : MonoBehaviour {
                         PurchaseMenu.SetActive(false);
                         // The previously selected turret is deselected and its range hidden first,
                         // so only one turret shows selection at a time.
-                        if (TurretRange) { TurretRange.GetComponentInChildren<TowerSelection>().DisableSelect(); TurretRange.GetComponentInChildren<TurretRange>().DisableRange(); UpgradeButton.GetComponent<UpgradeManager>().UpgradeEnable(); RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange); }
+                        if (SelectedTurret) { SelectedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); SelectedTurret.GetComponentInChildren<TurretRange>().DisableRange(); UpgradeButton.GetComponent<UpgradeManager>().UpgradeEnable(); RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret); }
                         TurretHex = LastHitObject;
                         // The turret is always the first child of its hex tile. Upgrade, sell,
                         // super and range all depend on this.
-                        TurretRange = TurretHex.gameObject.transform.GetChild(0).gameObject;
-                        UpgradeButton.GetComponent<UpgradeManager>().UpgradeDisableCheck(TurretRange);
-                        UpgradeButton.GetComponent<UpgradeManager>().UpgradeCostDisplay(TurretRange);
-                        CommandMenu.GetComponent<SuperManager>().SuperDisableCheck(TurretRange);
-                        TurretRange.GetComponentInChildren<TowerSelection>().EnableSelect();
-                        RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+                        SelectedTurret = TurretHex.gameObject.transform.GetChild(0).gameObject;
+                        UpgradeButton.GetComponent<UpgradeManager>().UpgradeDisableCheck(SelectedTurret);
+                        UpgradeButton.GetComponent<UpgradeManager>().UpgradeCostDisplay(SelectedTurret);
+                        CommandMenu.GetComponent<SuperManager>().SuperDisableCheck(SelectedTurret);
+                        SelectedTurret.GetComponentInChildren<TowerSelection>().EnableSelect();
+                        RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
 
-                        if (TurretRange != LastPurchasedTurret)
+                        if (SelectedTurret != LastPurchasedTurret)
                         {
                             if(LastPurchasedTurret) { LastPurchasedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
                         }
@@ -608,23 +608,23 @@ public class LevelController : MonoBehaviour {
         {
             if (LastHitObject.tag == "Placement_Open")
             {
-                if (TurretRange) { TurretRange.GetComponentInChildren<TowerSelection>().DisableSelect(); }
+                if (SelectedTurret) { SelectedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
                 if (LastPurchasedTurret) { LastPurchasedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
             }
             else if (LastHitObject.tag == "Placement_Taken" && LastHitObject.layer == 9)
             {
                 CommandMenu.SetActive(true);
                 PurchaseMenu.SetActive(false);
-                if (TurretRange) { TurretRange.GetComponentInChildren<TowerSelection>().DisableSelect(); TurretRange.GetComponentInChildren<TurretRange>().DisableRange(); UpgradeButton.GetComponent<UpgradeManager>().UpgradeEnable(); RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange); }
+                if (SelectedTurret) { SelectedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); SelectedTurret.GetComponentInChildren<TurretRange>().DisableRange(); UpgradeButton.GetComponent<UpgradeManager>().UpgradeEnable(); RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret); }
                 TurretHex = LastHitObject;
-                TurretRange = TurretHex.gameObject.transform.GetChild(0).gameObject;
-				UpgradeButton.GetComponent<UpgradeManager>().UpgradeDisableCheck(TurretRange);
-                UpgradeButton.GetComponent<UpgradeManager>().UpgradeCostDisplay(TurretRange);
-                CommandMenu.GetComponent<SuperManager>().SuperDisableCheck(TurretRange);
-                TurretRange.GetComponentInChildren<TowerSelection>().EnableSelect();
-                RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+                SelectedTurret = TurretHex.gameObject.transform.GetChild(0).gameObject;
+				UpgradeButton.GetComponent<UpgradeManager>().UpgradeDisableCheck(SelectedTurret);
+                UpgradeButton.GetComponent<UpgradeManager>().UpgradeCostDisplay(SelectedTurret);
+                CommandMenu.GetComponent<SuperManager>().SuperDisableCheck(SelectedTurret);
+                SelectedTurret.GetComponentInChildren<TowerSelection>().EnableSelect();
+                RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
 
-                if (TurretRange != LastPurchasedTurret)
+                if (SelectedTurret != LastPurchasedTurret)
                 {
                    if(LastPurchasedTurret) { LastPurchasedTurret.GetComponentInChildren<TowerSelection>().DisableSelect(); }
                 }
@@ -763,7 +763,7 @@ public void TurretHoverActivate(GameObject TurretIN)
     /// </summary>
     public GameObject LastTurret()
     {
-        return TurretRange;
+        return SelectedTurret;
     }
 
 
@@ -776,13 +776,13 @@ public void TurretHoverActivate(GameObject TurretIN)
 
     public void MenuCancel()
     {
-        if (TurretRange)
+        if (SelectedTurret)
         {
 			
-			TurretRange.GetComponentInChildren<TurretRange>().DisableRange();
+			SelectedTurret.GetComponentInChildren<TurretRange>().DisableRange();
 			
-		 	TurretRange.GetComponentInChildren<TowerSelection>().DisableSelect();
-			TurretRange = null;
+		 	SelectedTurret.GetComponentInChildren<TowerSelection>().DisableSelect();
+			SelectedTurret = null;
         }
 
 
@@ -910,7 +910,7 @@ public void SuperAbility()
             TowerTemp.GetComponent<RailGun>().EnableSuperAbility();
 			RailgunAchievement = true;
             StartCoroutine(PrimaryUI.GetComponent<CountDown>().CountdownTimer(0, SuperCoolDownTime[0], CommandMenu.GetComponent<SuperManager>().RailgunSuper, CommandMenu.GetComponent<SuperManager>().RailgunSuperCounter));
-            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
         }
 
         else if (TowerTemp.tag.Contains("TurretLaser"))
@@ -927,7 +927,7 @@ public void SuperAbility()
             }
 			LaserAchievement = true;
             StartCoroutine(PrimaryUI.GetComponent<CountDown>().CountdownTimer(1, SuperCoolDownTime[1], CommandMenu.GetComponent<SuperManager>().LaserSuper, CommandMenu.GetComponent<SuperManager>().LaserSuperCounter));
-            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
         }
 
         else if (TowerTemp.tag.Contains("TurretAntiMatter"))
@@ -936,7 +936,7 @@ public void SuperAbility()
             TowerTemp.GetComponent<AntiMatterTurretScript>().EnableSuperAbility();
 			AntiMatterAchievement = true;
             StartCoroutine(PrimaryUI.GetComponent<CountDown>().CountdownTimer(2, SuperCoolDownTime[2], CommandMenu.GetComponent<SuperManager>().AntimatterSuper, CommandMenu.GetComponent<SuperManager>().AntiMatterSuperCounter));
-            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
         }
 
         else if (TowerTemp.tag.Contains("TurretKelvin"))
@@ -945,7 +945,7 @@ public void SuperAbility()
             TowerTemp.GetComponent<AbsoluteKelvinScript>().EnableSuperAbility();
 			KelvinAchievement = true;
             StartCoroutine(PrimaryUI.GetComponent<CountDown>().CountdownTimer(3, SuperCoolDownTime[3], CommandMenu.GetComponent<SuperManager>().KelvinSuper, CommandMenu.GetComponent<SuperManager>().KelvinSuperCounter));
-            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
         }
 
         else if (TowerTemp.tag.Contains("TurretElectro"))
@@ -954,7 +954,7 @@ public void SuperAbility()
             TowerTemp.GetComponent<ElectroScript>().EnableSuperAbility();
 			ElectroAchievement = true;
             StartCoroutine(PrimaryUI.GetComponent<CountDown>().CountdownTimer(4, SuperCoolDownTime[4], CommandMenu.GetComponent<SuperManager>().ElectroSuper, CommandMenu.GetComponent<SuperManager>().ElectroSuperCounter));
-            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
         }
 
         else if (TowerTemp.tag.Contains("TurretQuantum"))
@@ -963,7 +963,7 @@ public void SuperAbility()
             TowerTemp.GetComponent<QuantumComputerScript>().EnableSuperAbility();
 			QuantumAchievement = true;
             StartCoroutine(PrimaryUI.GetComponent<CountDown>().CountdownTimer(5, SuperCoolDownTime[5], CommandMenu.GetComponent<SuperManager>().QuantumSuper, CommandMenu.GetComponent<SuperManager>().QuantumSuperCounter));
-            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+            RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
         }
         
     }
@@ -983,7 +983,7 @@ public void SuperAbility()
 
     public void RangeEnable()
     {
-        RangeButton.GetComponent<RangeManager>().RangeDisableCheck(TurretRange);
+        RangeButton.GetComponent<RangeManager>().RangeDisableCheck(SelectedTurret);
     }
 
     #endregion
@@ -1141,14 +1141,14 @@ public void SuperAbility()
         {
             Turret.GetComponent<Turret>().UpgradeInProgress = false;
             TurretHexUpgrade(TurretLevel + 1, TowerHex);
-            if (Turret == TurretRange) { Turret.GetComponentInChildren<TowerSelection>().EnableSelect(); }
+            if (Turret == SelectedTurret) { Turret.GetComponentInChildren<TowerSelection>().EnableSelect(); }
             UpgradeButton.GetComponent<UpgradeManager>().UpgradeTimeCheck(Turret);
             RangeButton.GetComponent<RangeManager>().RangeCheck(Turret);
         }
 
         // The menu is refreshed only if the upgraded turret is still the selected one when the
         // wait ends.
-        if(Turret == TurretRange) { CommandMenu.GetComponent<SuperManager>().SuperDisableCheck(Turret); UpgradeButton.GetComponent<UpgradeManager>().UpgradeCostDisplay(TurretRange); }
+        if(Turret == SelectedTurret) { CommandMenu.GetComponent<SuperManager>().SuperDisableCheck(Turret); UpgradeButton.GetComponent<UpgradeManager>().UpgradeCostDisplay(SelectedTurret); }
 
     }
     
@@ -1243,7 +1243,7 @@ public void SuperAbility()
         TurretHex.tag = "Placement_Open";
         TurretHexUpgrade(0, TurretHex);
         // SellCalculation reads the turret child, so it has to run before the Destroy below.
-        // MenuCancel clears TurretRange, so it runs after SellCalculation but before the child is
+        // MenuCancel clears SelectedTurret, so it runs after SellCalculation but before the child is
         // destroyed.
         SellCalculation();
         MenuCancel();
